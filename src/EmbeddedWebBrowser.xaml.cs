@@ -268,6 +268,7 @@ namespace EmbeddedWebBrowserPL.View
 
             // Follow screen rotation.
             CrossModuleCommunication<RotateScreenXME>.Subscribe(this.RotateScreenEvent, DispatchThread.UIThread);
+            CrossModuleCommunication<ReloadManualVersionXME>.Subscribe(this.ReloadForUpdate, DispatchThread.UIThread);
             this.DataContext = this._viewModel;
 
             this._webBrowser.IsWebBrowserContextMenuEnabled = false;
@@ -1200,6 +1201,7 @@ namespace EmbeddedWebBrowserPL.View
         {
             // HtmlDocument
             this._htmlDocument = this._webBrowser.Document;
+            this._htmlDocument.Window.Error += this.Window_Error;
 
             // Init context menu
             if (!this._initContextMenu)
