@@ -12,30 +12,30 @@ namespace PELVOVANCareToolkit.PubSub
     public static class CrossModuleCommunication<T>
     {
         /// <summary>
-        /// The subscribers and their threads
+        /// The subscribers
         /// </summary>
-        private static readonly List<KeyValuePair<Action<T>, DispatchThread>> Subscribers = new List<KeyValuePair<Action<T>, DispatchThread>>();
+        private static readonly List<Action<T>> Subscribers = new List<Action<T>>();
 
         /// <summary>
         /// Subscribes to the messages of type T.
         /// </summary>
         /// <param name="action">The subscriber</param>
-        /// <param name="thread">The thread it is called on</param>
+        /// <param name="thread">The thread it is called on; the UI thread is the only one</param>
         public static void Subscribe(Action<T> action, DispatchThread thread)
         {
             lock (Subscribers)
             {
-                Subscribers.Add(new KeyValuePair<Action<T>, DispatchThread>(action, thread));
+                Subscribers.Add(action);
             }
         }
 
         /// <summary>
-        /// Hands a message to every subscriber.
+        /// Hands a message to every subscriber on the UI thread.
         /// </summary>
         /// <param name="message">The message</param>
         public static void Publish(T message)
         {
-            KeyValuePair<Action<T>, DispatchThread>[] subscribers;
+            Action<T>[] subscribers;
             lock (Subscribers)
             {
                 subscribers = Subscribers.ToArray();
@@ -43,14 +43,7 @@ namespace PELVOVANCareToolkit.PubSub
 
             foreach (var subscriber in subscribers)
             {
-                if (subscriber.Value == DispatchThread.UIThread)
-                {
-                    AppCore.UIDispatcher.Invoke(subscriber.Key, message);
-                }
-                else
-                {
-                    subscriber.Key(message);
-                }
+                AppCore.UIDispatcher.Invoke(subscriber, message);
             }
         }
     }

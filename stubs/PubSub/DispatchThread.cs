@@ -7,11 +7,6 @@ namespace PELVOVANCareToolkit.PubSub
     public enum DispatchThread
     {
         /// <summary>
-        /// The publisher's thread
-        /// </summary>
-        PublisherThread,
-
-        /// <summary>
         /// The UI thread
         /// </summary>
         UIThread
