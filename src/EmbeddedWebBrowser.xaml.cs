@@ -383,7 +383,7 @@ namespace EmbeddedWebBrowserPL.View
                     path = path + EmbeddedWebBrowser.LocalHostFileName;
 
                     // Select items from the collection that match the extensions
-                    var files = Directory.GetFiles(path);
+                    var files = Directory.Exists(path) ? Directory.GetFiles(path) : new string[0];
 
                     // Not exist IIS directory
                     if (0 == files.Length)
@@ -584,8 +584,8 @@ namespace EmbeddedWebBrowserPL.View
                 this._htmlDocument.Window.Error += this.Window_Error;
             }
 
-            var osVersion = Environment.OSVersion.Version.ToString();
-            if (0 > string.Compare(osVersion, "6.2"))
+            var osVersion = Environment.OSVersion.Version;
+            if (osVersion < new Version(6, 2))
             {
                 RendererForHighContrast rendererHightConst = new RendererForHighContrast();
                 this._rightContextMenuStrip.RenderMode = Forms.ToolStripRenderMode.Professional;
@@ -830,8 +830,11 @@ namespace EmbeddedWebBrowserPL.View
         {
             try
             {
-                var osVersion = Environment.OSVersion.Version.ToString();
-                if (true == System.Windows.Forms.SystemInformation.HighContrast && 0 > string.Compare(osVersion, "6.2"))
+                // Release the image of the last opening before loading the next one.
+                this.CleanImage();
+                this.image?.Dispose();
+                var osVersion = Environment.OSVersion.Version;
+                if (true == System.Windows.Forms.SystemInformation.HighContrast && osVersion < new Version(6, 2))
                 {
                     if (this.IsInHighContrastWhiteMode())
                     {
@@ -1041,6 +1044,8 @@ namespace EmbeddedWebBrowserPL.View
             // Ready for high contrast
             this.trueButton.FlatStyle = Forms.FlatStyle.System;
             this.falseButton.FlatStyle = Forms.FlatStyle.System;
+            this.trueButton.Click -= this.TrueButton_Click;
+            this.falseButton.Click -= this.FalseButton_Click;
             this.trueButton.Click += this.TrueButton_Click;
             this.falseButton.Click += this.FalseButton_Click;
             this.toolBar1.Controls.Add(this._textbox);
@@ -1252,27 +1257,29 @@ namespace EmbeddedWebBrowserPL.View
                 {
                     e.Cancel = true;
                 }
-
-                // Check whether the URL can be reached.
-                try
+                else if (IsWebAddress(this._currentURL))
                 {
-                    HttpWebRequest req = (HttpWebRequest)WebRequest.Create(this._currentURL);
-                    HttpWebResponse http = (HttpWebResponse)req.GetResponse();
-                    http.Close();                   
-                }
-                catch (WebException ex)
-                {
-                    // If proxy authentication error, we don't have to calculate in here.
-                    if (ex.Status == WebExceptionStatus.ProtocolError || ex.Status == WebExceptionStatus.ConnectFailure)
+                    // Check whether the URL can be reached.
+                    try
                     {
-                        HttpWebResponse errorResponse = ex.Response as HttpWebResponse;
-                        if (errorResponse == null || errorResponse.StatusCode != HttpStatusCode.ProxyAuthenticationRequired)
-                        {
-                            System.Windows.Forms.MessageBox.Show(ex.Message);
-                            e.Cancel = true;
-                        }
+                        HttpWebRequest req = (HttpWebRequest)WebRequest.Create(this._currentURL);
+                        HttpWebResponse http = (HttpWebResponse)req.GetResponse();
+                        http.Close();                   
                     }
-                }            
+                    catch (WebException ex)
+                    {
+                        // If proxy authentication error, we don't have to calculate in here.
+                        if (ex.Status == WebExceptionStatus.ProtocolError || ex.Status == WebExceptionStatus.ConnectFailure)
+                        {
+                            HttpWebResponse errorResponse = ex.Response as HttpWebResponse;
+                            if (errorResponse == null || errorResponse.StatusCode != HttpStatusCode.ProxyAuthenticationRequired)
+                            {
+                                System.Windows.Forms.MessageBox.Show(ex.Message);
+                                e.Cancel = true;
+                            }
+                        }
+                    }            
+                }
             }
 
             this._navigatingURL = e.Url.ToString();
@@ -1373,9 +1380,11 @@ namespace EmbeddedWebBrowserPL.View
 
             if (!string.IsNullOrEmpty(this._navigatingURL))
             {
+                // Only the scheme, host and port are matched, not the path or query.
+                var site = new Uri(this._navigatingURL).GetComponents(UriComponents.SchemeAndServer, UriFormat.UriEscaped);
                 foreach (var list in this._whiteList)
                 {
-                    if (-1 < this._navigatingURL.IndexOf(list))
+                    if (-1 < site.IndexOf(list))
                     {
                         result = true;
                     }
@@ -1383,9 +1392,10 @@ namespace EmbeddedWebBrowserPL.View
             }
             else if (!string.IsNullOrEmpty(this._currentURL))
             {
+                var site = new Uri(this._currentURL).GetComponents(UriComponents.SchemeAndServer, UriFormat.UriEscaped);
                 foreach (var list in this._whiteList)
                 {
-                    if (-1 < this._currentURL.IndexOf(list))
+                    if (-1 < site.IndexOf(list))
                     {
                         result = true;
                     }
@@ -1529,7 +1539,7 @@ namespace EmbeddedWebBrowserPL.View
                             ////// %3F -> ?
                             strManualPageOpenTarget = this._currentUri.AbsoluteUri;
                             strManualPageOpenTarget = strManualPageOpenTarget.Replace("%3F", "?");
-                            strManualPageOpenTarget = strManualPageOpenTarget.Replace("%3", "?");
+                            strManualPageOpenTarget = strManualPageOpenTarget.Replace("%3f", "?");
                         }
                         else
                         {
