@@ -228,9 +228,9 @@ namespace EmbeddedWebBrowserPL.View
         #endregion Member Variables
 
         /// <summary>
-        /// The toolBar1
+        /// The prompt bar
         /// </summary>
-        private Forms.ToolBar toolBar1 = new Forms.ToolBar();
+        private Forms.ToolBar promptBar = new Forms.ToolBar();
 
         /// <summary>
         /// The _textbox
@@ -238,14 +238,14 @@ namespace EmbeddedWebBrowserPL.View
         private Forms.TextBox _textbox = new Forms.TextBox();
 
         /// <summary>
-        /// The trueButton
+        /// The prompt bar's Yes button
         /// </summary>
-        private Forms.Button trueButton = new Forms.Button();
+        private Forms.Button yesButton = new Forms.Button();
 
         /// <summary>
-        /// The falseButton
+        /// The prompt bar's No button
         /// </summary>
-        private Forms.Button falseButton = new Forms.Button();
+        private Forms.Button noButton = new Forms.Button();
 
         /// <summary>
         /// The selected zoom level image
@@ -375,9 +375,9 @@ namespace EmbeddedWebBrowserPL.View
                     // 01.00.00.05 support addtional manual language by IIS
                     // 01.00.00.07  add for addtional manual language.
                     string path, systemDrive;
-                    var usecs = new KnownPathManager();
-                    path = usecs.GetKnownPath(KnownPathManager.PathEnum.PF_x86);
-                    systemDrive = usecs.GetKnownPath(KnownPathManager.PathEnum.SystemDrive);
+                    var knownPathManager = new KnownPathManager();
+                    path = knownPathManager.GetKnownPath(KnownPathManager.PathEnum.PF_x86);
+                    systemDrive = knownPathManager.GetKnownPath(KnownPathManager.PathEnum.SystemDrive);
 
                     // The destination path
                     path = path + EmbeddedWebBrowser.LocalHostFileName;
@@ -549,7 +549,7 @@ namespace EmbeddedWebBrowserPL.View
             string onehundredMorePerStr = (string)this._localizationService.GetLocalizedResource(string.Empty, "09.02_SubMenu_2d5") ?? string.Format("[{0}]", "09.02_SubMenu_2d5");
             string onehundredHalfPerStr = (string)this._localizationService.GetLocalizedResource(string.Empty, "09.02_SubMenu_2d6") ?? string.Format("[{0}]", "09.02_SubMenu_2d6");
             string twohundredPerStr = (string)this._localizationService.GetLocalizedResource(string.Empty, "09.02_SubMenu_2d7") ?? string.Format("[{0}]", "09.02_SubMenu_2d7");
-            string foursixzeroPerStr = (string)this._localizationService.GetLocalizedResource(string.Empty, "09.02_SubMenu_2d8") ?? string.Format("[{0}]", "09.02_SubMenu_2d8");
+            string fourHundredPerStr = (string)this._localizationService.GetLocalizedResource(string.Empty, "09.02_SubMenu_2d8") ?? string.Format("[{0}]", "09.02_SubMenu_2d8");
 
             this._rightContextMenuStrip.Items.Add(backStr, null, this.CM_GoBack);
             this._rightContextMenuStrip.Items.Add(forwardStr, null, this.CM_GoForward);     
@@ -571,7 +571,7 @@ namespace EmbeddedWebBrowserPL.View
             this._toolStrip.DropDownItems.Add(onehundredMorePerStr, null, this.OneHundredMorePerZoom); //// 125%
             this._toolStrip.DropDownItems.Add(onehundredHalfPerStr, null, this.OneHundredHalfPerZoom); //// 150%
             this._toolStrip.DropDownItems.Add(twohundredPerStr, null, this.TwoHundredPerZoom); //// 200%
-            this._toolStrip.DropDownItems.Add(foursixzeroPerStr, null, this.FourHundredPerZoom); //// 400%
+            this._toolStrip.DropDownItems.Add(fourHundredPerStr, null, this.FourHundredPerZoom); //// 400%
 
             this._rightContextMenuStrip.Opening += this.ContextMenu_Opening;
 
@@ -1023,8 +1023,8 @@ namespace EmbeddedWebBrowserPL.View
         /// </summary>
         private void InitPromptBar()
         {
-            this.toolBar1.AutoSize = true;
-            this.toolBar1.Dock = Forms.DockStyle.Top;
+            this.promptBar.AutoSize = true;
+            this.promptBar.Dock = Forms.DockStyle.Top;
             this._textbox.Text = "name";
             this._textbox.Height = 20;
             this._textbox.Width = 850;
@@ -1036,31 +1036,31 @@ namespace EmbeddedWebBrowserPL.View
             this._textbox.Location = textboxLocation;
             this._textbox.ReadOnly = true;
             this._textbox.BorderStyle = Forms.BorderStyle.None;
-            this.trueButton.Location = yesButtonLocaion;
-            this.falseButton.Location = noButtonLocation;
-            this.trueButton.Text = "Yes";
-            this.falseButton.Text = "No";
+            this.yesButton.Location = yesButtonLocaion;
+            this.noButton.Location = noButtonLocation;
+            this.yesButton.Text = "Yes";
+            this.noButton.Text = "No";
 
             // Ready for high contrast
-            this.trueButton.FlatStyle = Forms.FlatStyle.System;
-            this.falseButton.FlatStyle = Forms.FlatStyle.System;
-            this.trueButton.Click -= this.TrueButton_Click;
-            this.falseButton.Click -= this.FalseButton_Click;
-            this.trueButton.Click += this.TrueButton_Click;
-            this.falseButton.Click += this.FalseButton_Click;
-            this.toolBar1.Controls.Add(this._textbox);
-            this.toolBar1.Controls.Add(this.trueButton);
-            this.toolBar1.Controls.Add(this.falseButton);
-            this._webBrowser.Controls.Add(this.toolBar1);
-            this.toolBar1.Visible = false;
+            this.yesButton.FlatStyle = Forms.FlatStyle.System;
+            this.noButton.FlatStyle = Forms.FlatStyle.System;
+            this.yesButton.Click -= this.YesButton_Click;
+            this.noButton.Click -= this.NoButton_Click;
+            this.yesButton.Click += this.YesButton_Click;
+            this.noButton.Click += this.NoButton_Click;
+            this.promptBar.Controls.Add(this._textbox);
+            this.promptBar.Controls.Add(this.yesButton);
+            this.promptBar.Controls.Add(this.noButton);
+            this._webBrowser.Controls.Add(this.promptBar);
+            this.promptBar.Visible = false;
         }
 
         /// <summary>
-        /// Click the true handle.
+        /// Click the Yes button handle.
         /// </summary>
-        /// <param name="sender">The true button</param>
+        /// <param name="sender">The Yes button</param>
         /// <param name="e">event arguments</param>
-        private void TrueButton_Click(object sender, EventArgs e)
+        private void YesButton_Click(object sender, EventArgs e)
         {
             if (this._launchBrowser == null)
             {
@@ -1079,7 +1079,7 @@ namespace EmbeddedWebBrowserPL.View
                 }
             }
 
-            this.toolBar1.Visible = false;
+            this.promptBar.Visible = false;
         }
 
         /// <summary>
@@ -1096,13 +1096,13 @@ namespace EmbeddedWebBrowserPL.View
         }
 
         /// <summary>
-        /// Click the false button handle.
+        /// Click the No button handle.
         /// </summary>
-        /// <param name="sender">The false button</param>
+        /// <param name="sender">The No button</param>
         /// <param name="e">even arguments</param>
-        private void FalseButton_Click(object sender, EventArgs e)
+        private void NoButton_Click(object sender, EventArgs e)
         {
-            this.toolBar1.Visible = false;
+            this.promptBar.Visible = false;
         }
 
         /// <summary>
@@ -1289,7 +1289,7 @@ namespace EmbeddedWebBrowserPL.View
             {
                 e.Cancel = true;
                 this._textbox.Text = "URL: " + this._navigatingURL + " is not Sony managed site, would you like open with default browser?";
-                this.toolBar1.Visible = true;
+                this.promptBar.Visible = true;
             }
 
             if (this._webBrowser.ReadyState >= Forms.WebBrowserReadyState.Interactive)
