@@ -626,7 +626,7 @@ namespace EmbeddedWebBrowserPL.View
             if (0 < this.zoomCount)
             {
                 // 01.00.00.08  add for 2nd
-                this.zoomCount = this.zoomCount + 25;
+                this.zoomCount = this.zoomCount + ZoomInOutOnceLvl;
                 if (MaxZoomValue < this.zoomCount)
                 {
                     this.zoomCount = MaxZoomValue;
@@ -646,10 +646,10 @@ namespace EmbeddedWebBrowserPL.View
             if (0 < this.zoomCount)
             {
                 // 01.00.00.08  add for 2nd
-                this.zoomCount = this.zoomCount - 25;
-                if (10 > this.zoomCount)
+                this.zoomCount = this.zoomCount - ZoomInOutOnceLvl;
+                if (MinZoomValue > this.zoomCount)
                 {
-                    this.zoomCount = 10;
+                    this.zoomCount = MinZoomValue;
                 }
             }
 
@@ -858,16 +858,16 @@ namespace EmbeddedWebBrowserPL.View
                     // 01.00.00.08  add for 2nd
                     switch (this.zoomCount)
                     {
-                        case 75: //// 75%
+                        case SEVENTY_FIVE_PER_ZOOM:
                             this._toolStrip.DropDownItems[3].Image = this.image;
                             break;
-                        case 100: //// 100%
+                        case ONE_HUNDRED_PER_ZOOM:
                             this._toolStrip.DropDownItems[4].Image = this.image;
                             break;
-                        case 125: //// 125
+                        case ONE_HUNDRED_MORE_PER_ZOOM:
                             this._toolStrip.DropDownItems[5].Image = this.image;
                             break;
-                        case 150: ////150
+                        case ONE_HUNDRED_FIFTY_PER_ZOOM:
                             this._toolStrip.DropDownItems[6].Image = this.image;
                             break;
                         case TWO_HUNDRED_PER_ZOOM:
