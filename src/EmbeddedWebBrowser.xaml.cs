@@ -275,8 +275,7 @@ namespace EmbeddedWebBrowserPL.View
             this._webBrowser.ScriptErrorsSuppressed = false;
 
             // Owner in this window sets in settings windows show event.
-            Window parent = Application.Current.MainWindow;
-            this.Owner = parent;
+            this.Owner = Application.Current.MainWindow;
         }
         #endregion
 
@@ -513,12 +512,7 @@ namespace EmbeddedWebBrowserPL.View
         {
             try
             {
-                Action action = () =>
-                {
-                    this.MoveWBWindow();
-                };
-
-                AppCore.UIDispatcher.Invoke(action);
+                AppCore.UIDispatcher.Invoke(() => this.MoveWBWindow());
             }
             catch
             {
@@ -561,7 +555,7 @@ namespace EmbeddedWebBrowserPL.View
 
             this._rightContextMenuStrip.Items.Add("-");
 
-            this._toolStrip = (Forms.ToolStripDropDownItem)this._rightContextMenuStrip.Items.Add(zoomStr.ToString());
+            this._toolStrip = (Forms.ToolStripDropDownItem)this._rightContextMenuStrip.Items.Add(zoomStr);
             this._toolStrip.DropDownItems.Add(zoomInStr, null, this.ZoomIn);
             this._toolStrip.DropDownItems.Add(zoomOutStr, null, this.ZoomOut);
             this._toolStrip.DropDownItems.Add("-");
@@ -584,12 +578,10 @@ namespace EmbeddedWebBrowserPL.View
                 this._htmlDocument.Window.Error += this.Window_Error;
             }
 
-            var osVersion = Environment.OSVersion.Version;
-            if (osVersion < new Version(6, 2))
+            if (Environment.OSVersion.Version < new Version(6, 2))
             {
-                RendererForHighContrast rendererHightConst = new RendererForHighContrast();
                 this._rightContextMenuStrip.RenderMode = Forms.ToolStripRenderMode.Professional;
-                this._rightContextMenuStrip.Renderer = rendererHightConst;
+                this._rightContextMenuStrip.Renderer = new RendererForHighContrast();
             }
 
             this._webBrowser.ContextMenuStrip = this._rightContextMenuStrip;
@@ -833,8 +825,7 @@ namespace EmbeddedWebBrowserPL.View
                 // Release the image of the last opening before loading the next one.
                 this.CleanImage();
                 this.image?.Dispose();
-                var osVersion = Environment.OSVersion.Version;
-                if (true == System.Windows.Forms.SystemInformation.HighContrast && osVersion < new Version(6, 2))
+                if (System.Windows.Forms.SystemInformation.HighContrast && Environment.OSVersion.Version < new Version(6, 2))
                 {
                     if (this.IsInHighContrastWhiteMode())
                     {
@@ -892,10 +883,8 @@ namespace EmbeddedWebBrowserPL.View
         /// </summary>
         private void CleanImage()
         {
-            int idx = this._toolStrip.DropDownItems.Count;
-
             // zoom menu is start at index 3.
-            for (int i = 3; i < idx; i++)
+            for (int i = 3; i < this._toolStrip.DropDownItems.Count; i++)
             {
                 this._toolStrip.DropDownItems[i].Image = null;
             }
@@ -1029,15 +1018,11 @@ namespace EmbeddedWebBrowserPL.View
             this._textbox.Height = 20;
             this._textbox.Width = 850;
             this._textbox.TextAlign = Forms.HorizontalAlignment.Left;
-            System.Drawing.Point textboxLocation = new System.Drawing.Point(10, 15);
-            System.Drawing.Point yesButtonLocaion = new System.Drawing.Point(920, 10);
-            System.Drawing.Point noButtonLocation = new System.Drawing.Point(1020, 10);
-
-            this._textbox.Location = textboxLocation;
+            this._textbox.Location = new System.Drawing.Point(10, 15);
             this._textbox.ReadOnly = true;
             this._textbox.BorderStyle = Forms.BorderStyle.None;
-            this.yesButton.Location = yesButtonLocaion;
-            this.noButton.Location = noButtonLocation;
+            this.yesButton.Location = new System.Drawing.Point(920, 10);
+            this.noButton.Location = new System.Drawing.Point(1020, 10);
             this.yesButton.Text = "Yes";
             this.noButton.Text = "No";
 
@@ -1230,18 +1215,16 @@ namespace EmbeddedWebBrowserPL.View
         {          
             this._currentUri = e.Url;
             this._currentURL = e.Url.ToString();
-            string uriString = string.Empty;
             if (this._contentType != WebContentsType.Local)
             {
                 this._viewModel.Address = e.Url.ToString();
             }
             else
             {
-                uriString = e.Url.LocalPath;
                 this._localCurrentUrl = e.Url.LocalPath;
-                if (!string.IsNullOrEmpty(uriString))
+                if (!string.IsNullOrEmpty(this._localCurrentUrl))
                 {
-                    this._viewModel.Address = uriString;
+                    this._viewModel.Address = this._localCurrentUrl;
                 }
             }
 
@@ -1307,7 +1290,6 @@ namespace EmbeddedWebBrowserPL.View
         private void WebBrowserControl_Navigated(object sender, Forms.WebBrowserNavigatedEventArgs e)
         {
             this.MoveWBWindow();
-            string url = string.Empty;
             this._currentUri = e.Url;
             this._currentURL = e.Url.ToString();
 
@@ -1319,9 +1301,8 @@ namespace EmbeddedWebBrowserPL.View
 
             if (this._contentType == WebContentsType.Local)
             {
-                url = e.Url.LocalPath;
                 this._localCurrentUrl = e.Url.LocalPath;
-                this._viewModel.Address = url;
+                this._viewModel.Address = this._localCurrentUrl;
             }
             else
             {
